@@ -13,7 +13,7 @@ namespace DOSBOXBATLauncher
         //Assembly path
         public static string assembPath = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         //game folder path
-        public static string gamePath = Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        public static string gamePath = Uri.UnescapeDataString(Path.GetDirectoryName(assembPath));
         //dosbox launch command batch path
         public static string batPath = gamePath + "\\DOSBOX.BAT";
 		//Main method

@@ -1,9 +1,9 @@
 #!/bin/bash
-# Builds the launcher and runs it with mono from a folder whose name has a space, once for each job.
+# Builds the launcher and runs it with mono from a folder whose name has a space and a non-ASCII letter, once for each job.
 cd "$(dirname "$0")/.." && dotnet build -nologo -v q || exit 1
 pass=0 fail=0
 check() { if eval "$2"; then pass=$((pass+1)); echo "PASS $1"; else fail=$((fail+1)); echo "FAIL $1"; fi; }
-fresh() { d=$(mktemp -d -t "game folder.XXXX"); cp bin/Debug/net48/DOSBOXBATLauncher.exe "$d"; }
+fresh() { d=$(mktemp -d -t "game folder é.XXXX"); cp bin/Debug/net48/DOSBOXBATLauncher.exe "$d"; }
 bat() { printf '#!/bin/sh\nsleep 1; touch "$(dirname "$0")/ran"\n' > "$d/DOSBOX.BAT"; }
 run() { MONO_IOMAP=all timeout 30 mono "$d/DOSBOXBATLauncher.exe"; }
 up() { kill -0 $pid 2>/dev/null; }
